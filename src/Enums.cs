@@ -57,9 +57,9 @@ namespace AnalyzerInterface
             MemberInfo[] memInfo = en.GetType().GetMember(en.ToString());
             if (null != memInfo && memInfo.Length > 0)
             {
-                object[] attrs = memInfo[0].GetCustomAttributes(typeof(DescriptionAttribute), false);
+                object[] attrs = memInfo[0].GetCustomAttributes(typeof(System.ComponentModel.DescriptionAttribute), false);
                 if (null != attrs && attrs.Length > 0)
-                    return ((DescriptionAttribute)attrs[0]).Description;
+                    return ((System.ComponentModel.DescriptionAttribute)attrs[0]).Description;
             }
 
             return en.ToString();

@@ -37,7 +37,7 @@ namespace AnalyzerInterface
         }
     }
 
-    public class CustomDescriptionAttribute : DescriptionAttribute
+    public class CustomDescriptionAttribute : System.ComponentModel.DescriptionAttribute
     {
         private Type _resType;
         public CustomDescriptionAttribute(string description)

@@ -1,0 +1,9 @@
+namespace AnalyzerInterface
+{
+    /// <summary>
+    /// A control that looks up symbols.
+    /// </summary>
+    public interface ISymbolSearchControl
+    {
+    }
+}

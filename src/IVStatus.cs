@@ -1,0 +1,10 @@
+namespace AnalyzerInterface
+{
+    /// <summary>
+    /// Whether an implied volatility value is usable.
+    /// </summary>
+    public enum IVStatus
+    {
+        OK = 0
+    }
+}

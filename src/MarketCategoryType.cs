@@ -1,0 +1,9 @@
+namespace AnalyzerInterface
+{
+    /// <summary>
+    /// The market outlook of a strategy category.
+    /// </summary>
+    public enum MarketCategoryType
+    {
+    }
+}

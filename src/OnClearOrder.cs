@@ -1,0 +1,7 @@
+namespace AnalyzerInterface
+{
+    /// <summary>
+    /// Raised when an order is cleared.
+    /// </summary>
+    public delegate void OnClearOrder(object sender);
+}

@@ -1,0 +1,7 @@
+namespace AnalyzerInterface
+{
+    /// <summary>
+    /// Raised when a search is asked for.
+    /// </summary>
+    public delegate void OnRunSearch(object sender);
+}
