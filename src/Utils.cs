@@ -216,12 +216,12 @@ namespace AnalyzerInterface
         public static string DisplaySymbol(this IInstrument ins)
         {
             // Delayed data gets a "(D)" suffix, e.g. "AB" becomes "AB(D)".
-            return ins.MinutesDelayed.Value > 0 ? String.Format("{0}(D)", ins.Symbol) : ins.Symbol.Value;
+            return ins.MinutesDelayed.Value > 0 ? String.Format("{0}(D)", ins.Symbol.Value) : ins.Symbol.Value;
         }
 
         public static string DisplayDescription(this IInstrument ins)
         {
-            return ins.MinutesDelayed.Value > 0 ? String.Format("{0}(D)", ins.Description) : ins.Description.Value;
+            return ins.MinutesDelayed.Value > 0 ? String.Format("{0}(D)", ins.Description.Value) : ins.Description.Value;
         }
 
         public static double DaysLeft(this IInstrument ins)
