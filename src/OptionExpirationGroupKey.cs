@@ -6,7 +6,7 @@ namespace AnalyzerInterface
     /// Key that groups option series sharing expiration, contract size, deliverable and expiry
     /// style and type.
     /// </summary>
-    public class OptionExpirationGroupKey
+    public class OptionExpirationGroupKey : IComparable
     {
         public System.DateTime Expiration;
         public Int32 ContractSize;
