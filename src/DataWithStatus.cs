@@ -24,7 +24,7 @@ namespace AnalyzerInterface
 
         public override int GetHashCode()
         {
-            return Data.GetHashCode() ^ Status.GetHashCode();
+            return (Data == null ? 0 : Data.GetHashCode()) ^ (Status == null ? 0 : Status.GetHashCode());
         }
 
     }

@@ -66,6 +66,7 @@ namespace AnalyzerInterface.Tests
         {
             Assert.Equal("1.5", new DataWithStatus<double, IVStatus>(1.5, IVStatus.OK).ToString());
             Assert.Equal("", new DataWithStatus<string, CalcStatus>(null, CalcStatus.Error).ToString());
+            Assert.Equal(CalcStatus.Error.GetHashCode(), new DataWithStatus<string, CalcStatus>(null, CalcStatus.Error).GetHashCode());
         }
     }
 
