@@ -125,7 +125,7 @@ namespace AnalyzerInterface
                 f.Append(_positivePrefix);
 
             // For maxValue 10000000 this adds 7 '#' characters.
-            f.Append('#', (Int32)Math.Ceiling(Math.Log10(Math.Abs(_maxValue)))); // Math.Ceiling(Math.Log10(val)) is number of digits in integer part of val        
+            f.Append('#', Math.Max(0, (Int32)Math.Ceiling(Math.Log10(Math.Abs(_maxValue))))); // Math.Ceiling(Math.Log10(val)) is number of digits in integer part of val        
             // A ',' between digit placeholders turns on thousands grouping.
             if (_coma)
                 f.Append(',');
@@ -139,14 +139,20 @@ namespace AnalyzerInterface
             //Negative
             if (is2parts())
             {
+                // The positive section ends with the common suffix, and the negative one starts
+                // with the common prefix.
+                if (!string.IsNullOrEmpty(_suffix))
+                    f.Append(_suffix);
                 // ';' starts the negative section; the minus sign is then left to the negative
                 // prefix.
                 f.Append(";");
+                if (!string.IsNullOrEmpty(_prefix))
+                    f.Append(_prefix);
                 if (!string.IsNullOrEmpty(_negativePrefix))
                     f.Append(_negativePrefix);
 
 
-                f.Append('#', (Int32)Math.Ceiling(Math.Log10(Math.Abs(_minValue)))); // Math.Ceiling(Math.Log10(val)) is number of digits in integer part of val        
+                f.Append('#', Math.Max(0, (Int32)Math.Ceiling(Math.Log10(Math.Abs(_minValue))))); // Math.Ceiling(Math.Log10(val)) is number of digits in integer part of val        
                 if (_coma)
                     f.Append(',');
                 f.Append('0');                                                      // leading 0 for numbers like 0.0005
@@ -157,7 +163,7 @@ namespace AnalyzerInterface
                     f.Append(_negativeSuffix);
             }
 
-            // The common suffix goes after both sections, so it lands only in the last one.
+            // The common suffix ends the last section.
             if (!string.IsNullOrEmpty(_suffix))
                 f.Append(_suffix);
 

@@ -189,6 +189,10 @@ namespace AnalyzerInterface.Tests
             Assert.Equal("2.3 dr", string.Format(p, "{0}", -2.26));
             p.Places = 0;
             Assert.Equal("+1234", string.Format(p, "{0}", 1234.4));
+
+            var money = new NumericFormatProvider(prefix: "$", suffix: " USD", negativePrefix: "(", negativeSuffix: ")");
+            Assert.Equal("$1.00 USD", string.Format(money, "{0}", 1.0));
+            Assert.Equal("$(1.00) USD", string.Format(money, "{0}", -1.0));
         }
     }
 }
