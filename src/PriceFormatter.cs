@@ -394,6 +394,10 @@ namespace AnalyzerInterface
                     return "0";
                 StringBuilder sb = new StringBuilder();
                 prependPrefix(Price, sb);
+                // With no negative affix, a price between -1 and 0 has no whole part to carry the
+                // minus sign, so it is written here.
+                if (rPrice < 0 && rInt == 0)
+                    sb.Append('-');
                 int numerator = (int)Math.Round(rFrac * fd.Denom1);
                 if (rInt == 0 && numerator == 0)
                     return "0";
@@ -410,6 +414,8 @@ namespace AnalyzerInterface
             {
                 StringBuilder sb = new StringBuilder();
                 prependPrefix(Price, sb);
+                if (rPrice < 0 && rInt == 0)
+                    sb.Append('-');
 
                 if (Price < 0 && (!String.IsNullOrEmpty(_negativePrefix) || !String.IsNullOrEmpty(_negativeSuffix)))
                 {
@@ -512,7 +518,8 @@ namespace AnalyzerInterface
                     if (!double.TryParse(parts[2], out d)) return false;
                     if (d != fd.Denom1) return false;
                     if (n >= d) return false;
-                    price = i + n / d;
+                    // A minus sign on the whole part applies to the fraction too.
+                    price = parts[0].StartsWith("-") ? i - n / d : i + n / d;
                     if (bNeg)
                         price = -price;
                     return true;
@@ -557,7 +564,7 @@ namespace AnalyzerInterface
                 var rf = Math.Ceiling(f*fd.Denom2)/(fd.Denom1*fd.Denom2);
                 var ff =Truncate(rf*fd.Denom1, fd.Digits2);
                 if( f != ff) return false;
-                price = i + rf;
+                price = parts[0].StartsWith("-") ? i - rf : i + rf;
                 // The sign is only negated when the price is positive, so a typed minus sign is
                 // not flipped twice.
                 if (price > 0 && bNeg)
@@ -599,7 +606,7 @@ namespace AnalyzerInterface
                 if (!double.TryParse(parts[2], out d)) return false;
                 if (d != fd.Denom1) return false;
                 if (n >= d) return false;
-                price = i+ n/d;
+                price = parts[0].StartsWith("-") ? i - n / d : i + n / d;
             }
             else return false;
             if (bNeg)

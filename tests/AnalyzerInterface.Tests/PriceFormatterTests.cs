@@ -84,6 +84,22 @@ namespace AnalyzerInterface.Tests
             Assert.Equal(price, parsed, 10);
         }
 
+        [Theory]
+        [InlineData('k', PriceFormatType.Fractions, -0.5, "-16/32")]
+        [InlineData('k', PriceFormatType.Fractions, -1.5, "-1 16/32")]
+        [InlineData('u', PriceFormatType.Fractions, -0.5078125, "-0 ' 16.2")]
+        [InlineData('u', PriceFormatType.Fractions, -1.5078125, "-1 ' 16.2")]
+        [InlineData('u', PriceFormatType.EasyFractions, -0.5078125, "-16.25/32")]
+        [InlineData('u', PriceFormatType.EasyFractions, -1.5078125, "-1 ' 16.25/32")]
+        public void WithoutSignAffixesTheMinusSignCoversTheFraction(char baseCode, PriceFormatType type, double price, string text)
+        {
+            var f = new PriceFormatter(formatType: type) { BaseCode = (short)baseCode };
+            Assert.Equal(text, f.FormatPrice(price));
+            double parsed;
+            Assert.True(f.ParsePrice(text, out parsed));
+            Assert.Equal(price, parsed, 10);
+        }
+
         [Fact]
         public void EasyFractionsShowTheSubTickAsAFractionOfTheFirstDenominator()
         {
