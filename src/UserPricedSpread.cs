@@ -126,14 +126,13 @@ namespace AnalyzerInterface
         }
 
         /// <summary>
-        /// The copy reads through the getters, so unset values become explicitly set to 0 and IsSet
-        /// then returns true.
+        /// The copy reads the fields, so a value that was never set stays unset.
         /// </summary>
         public UserPricedLeg(UserPricedLeg other)
             : base(other)
         {
-            userPrice = other.UserPrice;
-            userVolatility = other.UserVolatility;
+            userPrice = other.userPrice;
+            userVolatility = other.userVolatility;
         }
     }
 }

@@ -137,7 +137,8 @@ namespace AnalyzerInterface.Tests
 
             var none = new UserPricedLeg(new Spread.Leg(Put, 1), UserPricedLeg.UserValue.NotSet, 5);
             Assert.False(none.IsSet(UserPricedLeg.UserValue.Price));
-            Assert.True(new UserPricedLeg(none).IsSet(UserPricedLeg.UserValue.Volatility));
+            Assert.False(new UserPricedLeg(none).IsSet(UserPricedLeg.UserValue.Volatility));
+            Assert.True(new UserPricedLeg(leg).IsSet(UserPricedLeg.UserValue.Price));
             Assert.True(new UserPricedLeg(Put, 1, 2.5, 0.3).IsSet(UserPricedLeg.UserValue.Volatility));
 
             var spread = new UserPricedSpread("Call", 1.25);
