@@ -19,9 +19,9 @@ namespace AnalyzerInterface
             double dMinMove2;
             if (dCALMinMove < 0)                        // If negative
             {
-                // Casting to int truncates, so a value with more than four decimals loses its
-                // extra digits.
-                int iCALPriceMin = (int)(dCALMinMove * -10000); // multiply by -10000
+                // The product is rounded to a whole number, so a value with more than four
+                // decimals loses its extra digits.
+                int iCALPriceMin = (int)Math.Round(dCALMinMove * -10000); // multiply by -10000
                 // Integer division happens before the result is stored as a double, so the
                 // threshold is always a whole number.
                 dThreshold = iCALPriceMin / 10000;      // divide result by 10000 to get price threshold

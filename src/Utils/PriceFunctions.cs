@@ -16,9 +16,9 @@ namespace AnalyzerInterface.Utils
             if (dCALMinMove < 0)
             {
                 // A negative value packs three fields: e.g. -1.0502 gives 10502, threshold 1, size
-                // 1 = 5, size 2 = 2. The cast truncates toward zero, so digits past the fourth
-                // decimal are dropped.
-                int intMinMove = (int)(dCALMinMove * -10000);
+                // 1 = 5, size 2 = 2. The product is rounded to the nearest whole number, so digits
+                // past the fourth decimal are rounded off.
+                int intMinMove = (int)System.Math.Round(dCALMinMove * -10000);
 
                 // Integer division happens before the cast, so the threshold is always a whole
                 // number.

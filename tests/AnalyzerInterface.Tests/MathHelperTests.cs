@@ -40,6 +40,7 @@ namespace AnalyzerInterface.Tests
         [Theory]
         [InlineData(-1.0510, 1, 5, 10)]
         [InlineData(-1.05104, 1, 5, 10)]
+        [InlineData(-3.0502, 3, 5, 2)]
         [InlineData(5, 0, 5, 5)]
         public void MinMoveUnpacksThresholdAndIncrements(double minMove, double threshold, double move1, double move2)
         {
