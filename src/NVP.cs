@@ -89,8 +89,10 @@ namespace AnalyzerInterface
             // Setting ForeColor turns UseForeColor on, so the flag is copied after the color to
             // keep the source's choice.
             ForeColor = nvp.ForeColor;
+            _dirty |= UseForeColor != nvp.UseForeColor;
             UseForeColor = nvp.UseForeColor;
             BackColor = nvp.BackColor;
+            _dirty |= UseBackColor != nvp.UseBackColor;
             UseBackColor = nvp.UseBackColor;
             return this;
         }

@@ -281,12 +281,11 @@ namespace AnalyzerInterface
             get { return m_sets; }
             set
             {
-                // Raising the count replaces all three arrays, sized from MaxSets and MaxPoints
-                // rather than from this value, and discards their contents. Lowering it keeps the
-                // data.
-                if (m_sets < value)
+                // Raising the count past MaxSets raises MaxSets too and replaces all three arrays,
+                // discarding their contents. Any other count keeps the data.
+                if (m_MaxSets < value)
                 {
-                    m_sets = value;
+                    m_MaxSets = m_sets = value;
                     Allocate();
                 }
                 else
@@ -301,9 +300,9 @@ namespace AnalyzerInterface
             get { return m_points; }
             set
             {
-                if (m_points < value)
+                if (m_MaxPoints < value)
                 {
-                    m_points = value;
+                    m_MaxPoints = m_points = value;
                     Allocate();
                 }
                 else

@@ -37,7 +37,7 @@ namespace AnalyzerInterface.Tests
             Assert.Equal(1, g.XData[0]);
 
             g.Sets = 2;
-            Assert.Equal(0, g.XData[0]);
+            Assert.Equal(1, g.XData[0]);
             Assert.Equal(6, g.YData.Length);
 
             g.ZData[5] = 4;
