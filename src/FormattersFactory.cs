@@ -25,17 +25,16 @@ namespace AnalyzerInterface
         //Control Rod Format - this is the defult that we show for now
         public static IPriceFormatter GetPriceFormatterCR()
         {
-            // The two decimals equal decimal.MinValue and decimal.MaxValue: all three 32-bit parts
-            // are set and the scale is 0. The initializer then overwrites the Fractions passed in
-            // with the static FormatType and DefaultBaseCode.
-            return new PriceFormatter(null, null, " (CR)", null, new decimal(-1, -1, -1, true, 0) , new decimal(-1,-1,-1,false,0), PriceFormatType.Fractions) {FormatType = FormatType,BaseCode=DefaultBaseCode};
+            // The initializer overwrites the Fractions passed in with the static FormatType and
+            // DefaultBaseCode.
+            return new PriceFormatter(null, null, " (CR)", null, decimal.MinValue, decimal.MaxValue, PriceFormatType.Fractions) {FormatType = FormatType,BaseCode=DefaultBaseCode};
         }
 
         public static IPriceFormatter GetPriceFormatterMinus()
         {
             // The culture's sign is read when the formatter is created, not when it formats.
             string MinusSign = CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
-            return new PriceFormatter(null, null, null, MinusSign, new decimal(-1, -1, -1, true, 0), new decimal(-1, -1, -1, false, 0), PriceFormatType.Fractions) {FormatType = FormatType,BaseCode=DefaultBaseCode};
+            return new PriceFormatter(null, null, null, MinusSign, decimal.MinValue, decimal.MaxValue, PriceFormatType.Fractions) {FormatType = FormatType,BaseCode=DefaultBaseCode};
         }
         
         public static IPriceFormatter GetPriceFormatterMinusMinus()
@@ -43,7 +42,7 @@ namespace AnalyzerInterface
             string MinusSign = CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
             // The same sign text is passed for both positions.
             string MinusSignNoBracket = MinusSign;
-            return new PriceFormatter(null, MinusSign, null, MinusSignNoBracket, new decimal(-1, -1, -1, true, 0), new decimal(-1, -1, -1, false, 0), PriceFormatType.Fractions) {FormatType = FormatType,BaseCode=DefaultBaseCode};
+            return new PriceFormatter(null, MinusSign, null, MinusSignNoBracket, decimal.MinValue, decimal.MaxValue, PriceFormatType.Fractions) {FormatType = FormatType,BaseCode=DefaultBaseCode};
         }
 
         public static IPriceFormatter GetPriceFormatterPlusMinus()
@@ -52,7 +51,7 @@ namespace AnalyzerInterface
             string PlusSign = CultureInfo.CurrentCulture.NumberFormat.PositiveSign;
 
             string MinusSignNoBracket = MinusSign;
-            return new PriceFormatter(null, PlusSign, null, MinusSignNoBracket, new decimal(-1, -1, -1, true, 0), new decimal(-1, -1, -1, false, 0), PriceFormatType.Fractions) {FormatType = FormatType,BaseCode=DefaultBaseCode};
+            return new PriceFormatter(null, PlusSign, null, MinusSignNoBracket, decimal.MinValue, decimal.MaxValue, PriceFormatType.Fractions) {FormatType = FormatType,BaseCode=DefaultBaseCode};
         }
 
         public static IPriceFormatter GetPriceFormatterCR(ISpread s)

@@ -27,7 +27,7 @@ namespace AnalyzerInterface
         {
             // PostMessage queues the message and returns at once. The help id goes in wParam and
             // lParam is zero.
-            NativeInterops.PostMessage(AppWindowHandles.MainWindowHandle, 1026, (IntPtr)(int)helpId, IntPtr.Zero);
+            NativeInterops.PostMessage(AppWindowHandles.MainWindowHandle, HelpConstants.DxCustomhelp, (IntPtr)(int)helpId, IntPtr.Zero);
         }
     }
 
