@@ -41,8 +41,7 @@ namespace AnalyzerInterface
         {
             string MinusSign = CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
             // The same sign text is passed for both positions.
-            string MinusSignNoBracket = MinusSign;
-            return new PriceFormatter(null, MinusSign, null, MinusSignNoBracket, decimal.MinValue, decimal.MaxValue, PriceFormatType.Fractions) {FormatType = FormatType,BaseCode=DefaultBaseCode};
+            return new PriceFormatter(null, MinusSign, null, MinusSign, decimal.MinValue, decimal.MaxValue, PriceFormatType.Fractions) {FormatType = FormatType,BaseCode=DefaultBaseCode};
         }
 
         public static IPriceFormatter GetPriceFormatterPlusMinus()
@@ -50,8 +49,7 @@ namespace AnalyzerInterface
             string MinusSign = CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
             string PlusSign = CultureInfo.CurrentCulture.NumberFormat.PositiveSign;
 
-            string MinusSignNoBracket = MinusSign;
-            return new PriceFormatter(null, PlusSign, null, MinusSignNoBracket, decimal.MinValue, decimal.MaxValue, PriceFormatType.Fractions) {FormatType = FormatType,BaseCode=DefaultBaseCode};
+            return new PriceFormatter(null, PlusSign, null, MinusSign, decimal.MinValue, decimal.MaxValue, PriceFormatType.Fractions) {FormatType = FormatType,BaseCode=DefaultBaseCode};
         }
 
         public static IPriceFormatter GetPriceFormatterCR(ISpread s)

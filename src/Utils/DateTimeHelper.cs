@@ -85,9 +85,7 @@ namespace AnalyzerInterface.Utils
             // number.
             while (true)
             {
-                var value = date.Date;
-                var dt = value.AddDays(1);
-                if (dt.DayOfWeek == DayOfWeek.Monday)
+                if (date.Date.AddDays(1).DayOfWeek == DayOfWeek.Monday)
                     break;
                 date = date.AddDays(1);
             }

@@ -20,11 +20,11 @@ namespace AnalyzerInterface.Utils
                 // past the fourth decimal are rounded off.
                 int intMinMove = (int)System.Math.Round(dCALMinMove * -10000);
 
-                // Integer division happens before the cast, so the threshold is always a whole
-                // number.
-                thrshld = (double)(intMinMove / 10000);
-                move1 = (double)((intMinMove / 100) % 100);
-                move2 = (double)(intMinMove % 100);
+                // Integer division happens before the result is stored as a double, so the
+                // threshold is always a whole number.
+                thrshld = intMinMove / 10000;
+                move1 = (intMinMove / 100) % 100;
+                move2 = intMinMove % 100;
             }
             else
             {
